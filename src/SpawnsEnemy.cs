@@ -53,9 +53,9 @@ public class SpawnsEnemy : MonoBehaviour {
 	}
 	
 	void Update () {
-		// The timed reset runs only while the spawn delay exactly equals the enemy cap and
-		// spawning is allowed.
-		if(m_contadorMax == m_maxEnemys && m_generaEnemigos == true){
+		// Once a wave has reached the enemy cap, and while spawning is allowed, a new wave starts
+		// m_tiempoMax seconds later.
+		if(m_contMaxEnemys == m_maxEnemys && m_generaEnemigos == true){
 			m_tiempo += 1 * Time.deltaTime;
 			if(m_tiempo >= m_tiempoMax){
 				m_contEnemmy = 0;
@@ -93,7 +93,7 @@ public class SpawnsEnemy : MonoBehaviour {
 		if(other.gameObject.tag == "Player" && m_generaEnemigos == true){
 			m_target.SetActive(true);
 
-			if(m_contEnemmy <= m_maxEnemys){
+			if(m_contEnemmy < m_maxEnemys){
 				m_contador += 1 * Time.deltaTime;
 			}
 

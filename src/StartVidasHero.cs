@@ -25,7 +25,7 @@ public class StartVidasHero : MonoBehaviour {
 	/// </summary>
 	public void OnTriggerEnter (Collider other) {
 		if(other.gameObject.tag == "Player"){
-			m_interfaz.GetComponent<InterfacePrincipal>().SumaVidasMenu();
+			m_interfaz.GetComponent<InterfacePrincipal>().m_sumaVidas += m_sumavida;
 			m_audio.Play();
 			Destroy(gameObject, 0.7f);
 		}
