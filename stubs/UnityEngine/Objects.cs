@@ -66,6 +66,7 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
+        public T[] GetComponents<T>() => components.OfType<T>().ToArray();
 
         public void SendMessage(string methodName, object value = null)
         {
@@ -85,6 +86,7 @@ namespace UnityEngine
         public string tag => gameObject.tag;
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
+        public override string ToString() => gameObject.name;
 
         // Called when the component starts or stops taking part in the running scene.
         internal virtual void Activate(bool on) { }
