@@ -1,0 +1,127 @@
+using System.Linq;
+using GooglePlayGames;
+using UnityEngine;
+using Xunit;
+using static Game;
+
+// One test for each job of the menus.
+public class MenuTests
+{
+    [Fact]
+    public void SplashReachesTheMenuAndLoadingReachesTheLevel()
+    {
+        Start(0);
+        Run("wait 7.95");
+        Assert.False(Logged("load scene 5"));
+        Run("wait 0.1");
+        Assert.True(Logged("load scene 5 MenuInicio"));
+        Start(4);
+        Run("wait 0.02");
+        Assert.True(Logged("load scene 1 Nivel"));
+    }
+
+    [Theory]
+    [InlineData("StartGame", "load scene 4")]
+    [InlineData("MenuInfo", "load scene 2")]
+    [InlineData("NivelInicio", "load scene 1")]
+    [InlineData("PuntuarPlayStore", "open https://play.google.com/store/apps/details?id=")]
+    [InlineData("SalirJuego", "quit")]
+    [InlineData("Quit", "quit")]
+    public void StartMenuButtons(string method, string line)
+    {
+        Start(5);
+        Run("send Menu " + method, "wait 0.02");
+        Assert.True(Logged(line));
+        Start(5);
+        Run("key escape");
+        Assert.True(Engine.quit);
+    }
+
+    [Fact]
+    public void PlayGamesMenuSignsInReportsAndResetsTheBest()
+    {
+        Start(5);
+        PlayerPrefs.SetInt("PrefsPuntosMax", 42);
+        Run("wait 0.02");
+        Assert.True(PlayGamesPlatform.Instance.localUser.authenticated);
+        Run("send Menu RecargarPuntuacion", "send Menu ShowLeaderboards");
+        Assert.True(Logged("report 42 to YOUR_LEADERBOARD_ID: sent") && Logged("leaderboard YOUR_LEADERBOARD_ID"));
+        Run("send Menu ResetPuntosMax", "send Menu RecargarPuntuacion");
+        Assert.Equal(0, PlayerPrefs.GetInt("PrefsPuntosMax", -1));
+        Assert.True(Logged("report 0 to"));
+    }
+
+    [Fact]
+    public void InfoShowsResetsAndOpensPages()
+    {
+        Start(2);
+        PlayerPrefs.SetInt("PrefsPuntosMax", 7);
+        Run("wait 0.02");
+        Assert.Equal("Best Score : 7", Text("PuntosMax"));
+        Run("send MenuInfo ResetPuntosMaximos", "wait 0.02");
+        Assert.Equal("Best Score : 0", Text("PuntosMax"));
+        Assert.Equal(0, PlayerPrefs.GetInt("PrefsPuntosMax", -1));
+        Run("send MenuInfo WebLorraRia", "send MenuInfo PrivacyPolicy", "send MenuInfo MenuInicio", "wait 0.02");
+        Assert.True(Logged("open https://www.studio.example") && Logged("open https://www.studio.example/j/privacy"));
+        Assert.True(Logged("load scene 0"));
+    }
+
+    static void GameOverScreen()
+    {
+        Start(3);
+        PlayerPrefs.SetInt("PrefsPuntosMax", 9);
+        PlayerPrefs.SetInt("PrefsPuntosLevel", 4);
+        PlayerPrefs.SetFloat("PrefsTimeMax", 59.9f);
+        Run("wait 0.02");
+    }
+
+    [Fact]
+    public void GameOverScreenShowsTheScores()
+    {
+        GameOverScreen();
+        Assert.Equal(new[] { "59", "9", "9", "4" }, new[] { "TiempoMax", "PuntosMax", "PuntosMaxInfo", "PuntosNivel" }.Select(Text));
+        Run("send MenuStateGame WebLorraRia", "send MenuStateGame PrivacyPolicy", "send MenuStateGame ResetTodo");
+        Assert.True(Logged("open https://www.studio.example") && Logged("open https://www.studio.example/j/privacy"));
+        Assert.Equal(-1, PlayerPrefs.GetInt("PrefsPuntosMax", -1));
+        GameOverScreen();
+        Run("send MenuStateGame CargarPuntuaccionMax", "wait 0.02");
+        Assert.Equal(59.9f, PlayerPrefs.GetFloat("PrefsSumaTime"));
+        Assert.True(Find("Menu") != null && Find("Puntuacion") != null);
+        GameOverScreen();
+        Run("key escape");
+        Assert.True(Engine.quit);
+    }
+
+    [Theory]
+    [InlineData("LevelGame", "load scene 1")]
+    [InlineData("MenuInfo", "load scene 2")]
+    [InlineData("MenuOpciones", "load scene 3")]
+    [InlineData("MenuPuntuacion", "load scene 4")]
+    [InlineData("Loading", "report 9 to")]
+    [InlineData("Loading", "load scene 4")]
+    [InlineData("MenuInicio", "report 9 to")]
+    [InlineData("MenuInicio", "load scene 0")]
+    [InlineData("SalirGame", "quit")]
+    public void GameOverScreenButtons(string method, string line)
+    {
+        GameOverScreen();
+        Run("send MenuStateGame " + method, "wait 0.02");
+        Assert.True(Logged(line));
+    }
+
+    [Fact]
+    public void ScoreCountsUpThenShowsItsButtons()
+    {
+        Start(6);
+        PlayerPrefs.SetInt("ScoreGuardado", 12);
+        Run("wait 0.02");
+        Assert.Equal("5", Text("Puntos"));
+        Run("wait 0.05");
+        Assert.Equal("12", Text("Puntos"));
+        Assert.False(Find("Inicio").activeSelf || Find("Niveles").activeSelf);
+        Run("wait 3");
+        Assert.True(Find("Inicio").activeSelf && Find("Niveles").activeSelf);
+        Run("send Puntuacion RestarPuntos");
+        Assert.Equal(0, PlayerPrefs.GetInt("ScoreGuardado", -1));
+    }
+}
