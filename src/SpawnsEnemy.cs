@@ -93,7 +93,7 @@ public class SpawnsEnemy : MonoBehaviour {
 		if(other.gameObject.tag == "Player" && m_generaEnemigos == true){
 			m_target.SetActive(true);
 
-			if(m_contEnemmy < m_maxEnemys){
+			if(m_contEnemmy <= m_maxEnemys){
 				m_contador += 1 * Time.deltaTime;
 			}
 
