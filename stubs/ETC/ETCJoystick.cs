@@ -1,5 +1,5 @@
-// Stand-in for the touch-controls asset's joystick: while its stick is held it moves and turns the
-// transform it drives, and it keeps the MainCamera at cameraLookAt + followOffset.
+// Stand-in for the touch-controls asset's joystick: while its stick is held it moves the transform it
+// drives, and it keeps the MainCamera at cameraLookAt + followOffset.
 using UnityEngine;
 
 public class ETCJoystick : MonoBehaviour
@@ -12,11 +12,7 @@ public class ETCJoystick : MonoBehaviour
 
     void Update()
     {
-        if (ETCInput.GetControlActivated(gameObject.name))
-        {
-            target.position += ETCInput.stick * tmSpeed * Time.deltaTime;
-            target.rotation = Quaternion.LookRotation(ETCInput.stick);
-        }
+        if (ETCInput.GetControlActivated(gameObject.name)) target.position += ETCInput.stick * tmSpeed * Time.deltaTime;
         var camera = GameObject.FindGameObjectWithTag("MainCamera");
         if (camera != null) camera.transform.position = cameraLookAt.position + followOffset;
     }
