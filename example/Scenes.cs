@@ -112,7 +112,7 @@ public static class Scenes
         Sound(hud, Clip("vida", 1));
         hud.AddComponent<GameStates>();
 
-        var player = Obj("Player").Tagged("Player");
+        var player = Obj("Player", 0, 0, 5).Tagged("Player");
         player.Add<BoxCollider>(b => b.size = new Vector3(1, 2, 1));
         player.AddComponent<Animator>();
         var disparo = Clip("disparo", 0.3f);

@@ -62,7 +62,8 @@ public class MenuTests
         Assert.Equal("Best Score : 0", Text("PuntosMax"));
         Assert.Equal(0, PlayerPrefs.GetInt("PrefsPuntosMax", -1));
         Run("send MenuInfo WebLorraRia", "send MenuInfo PrivacyPolicy", "send MenuInfo MenuInicio", "wait 0.02");
-        Assert.True(Logged("open https://www.studio.example") && Logged("open https://www.studio.example/j/privacy"));
+        Assert.Contains("open https://www.studio.example", Engine.log);
+        Assert.Contains("open https://www.studio.example/j/privacy", Engine.log);
         Assert.True(Logged("load scene 0"));
     }
 
@@ -73,6 +74,7 @@ public class MenuTests
         PlayerPrefs.SetInt("PrefsPuntosLevel", 4);
         PlayerPrefs.SetFloat("PrefsTimeMax", 59.9f);
         Run("wait 0.02");
+        Engine.log.Clear();
     }
 
     [Fact]
@@ -81,7 +83,8 @@ public class MenuTests
         GameOverScreen();
         Assert.Equal(new[] { "59", "9", "9", "4" }, new[] { "TiempoMax", "PuntosMax", "PuntosMaxInfo", "PuntosNivel" }.Select(Text));
         Run("send MenuStateGame WebLorraRia", "send MenuStateGame PrivacyPolicy", "send MenuStateGame ResetTodo");
-        Assert.True(Logged("open https://www.studio.example") && Logged("open https://www.studio.example/j/privacy"));
+        Assert.Contains("open https://www.studio.example", Engine.log);
+        Assert.Contains("open https://www.studio.example/j/privacy", Engine.log);
         Assert.Equal(-1, PlayerPrefs.GetInt("PrefsPuntosMax", -1));
         GameOverScreen();
         Run("send MenuStateGame CargarPuntuaccionMax", "wait 0.02");
