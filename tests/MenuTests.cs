@@ -21,20 +21,18 @@ public class MenuTests
     }
 
     [Theory]
-    [InlineData("StartGame", "load scene 4")]
-    [InlineData("MenuInfo", "load scene 2")]
-    [InlineData("NivelInicio", "load scene 1")]
-    [InlineData("PuntuarPlayStore", "open https://play.google.com/store/apps/details?id=")]
-    [InlineData("SalirJuego", "quit")]
-    [InlineData("Quit", "quit")]
-    public void StartMenuButtons(string method, string line)
+    [InlineData("send Menu StartGame", "load scene 4")]
+    [InlineData("send Menu MenuInfo", "load scene 2")]
+    [InlineData("send Menu NivelInicio", "load scene 1")]
+    [InlineData("send Menu PuntuarPlayStore", "open https://play.google.com/store/apps/details?id=")]
+    [InlineData("send Menu SalirJuego", "quit")]
+    [InlineData("send Menu Quit", "quit")]
+    [InlineData("key escape", "quit")]
+    public void StartMenuButtons(string command, string line)
     {
         Start(5);
-        Run("send Menu " + method, "wait 0.02");
+        Run(command, "wait 0.02");
         Assert.True(Logged(line));
-        Start(5);
-        Run("key escape");
-        Assert.True(Engine.quit);
     }
 
     [Fact]
@@ -90,25 +88,23 @@ public class MenuTests
         Run("send MenuStateGame CargarPuntuaccionMax", "wait 0.02");
         Assert.Equal(59.9f, PlayerPrefs.GetFloat("PrefsSumaTime"));
         Assert.True(Find("Menu") != null && Find("Puntuacion") != null);
-        GameOverScreen();
-        Run("key escape");
-        Assert.True(Engine.quit);
     }
 
     [Theory]
-    [InlineData("LevelGame", "load scene 1")]
-    [InlineData("MenuInfo", "load scene 2")]
-    [InlineData("MenuOpciones", "load scene 3")]
-    [InlineData("MenuPuntuacion", "load scene 4")]
-    [InlineData("Loading", "report 9 to")]
-    [InlineData("Loading", "load scene 4")]
-    [InlineData("MenuInicio", "report 9 to")]
-    [InlineData("MenuInicio", "load scene 0")]
-    [InlineData("SalirGame", "quit")]
-    public void GameOverScreenButtons(string method, string line)
+    [InlineData("send MenuStateGame LevelGame", "load scene 1")]
+    [InlineData("send MenuStateGame MenuInfo", "load scene 2")]
+    [InlineData("send MenuStateGame MenuOpciones", "load scene 3")]
+    [InlineData("send MenuStateGame MenuPuntuacion", "load scene 4")]
+    [InlineData("send MenuStateGame Loading", "report 9 to")]
+    [InlineData("send MenuStateGame Loading", "load scene 4")]
+    [InlineData("send MenuStateGame MenuInicio", "report 9 to")]
+    [InlineData("send MenuStateGame MenuInicio", "load scene 0")]
+    [InlineData("send MenuStateGame SalirGame", "quit")]
+    [InlineData("key escape", "quit")]
+    public void GameOverScreenButtons(string command, string line)
     {
         GameOverScreen();
-        Run("send MenuStateGame " + method, "wait 0.02");
+        Run(command, "wait 0.02");
         Assert.True(Logged(line));
     }
 
