@@ -14,7 +14,14 @@ public static class Program
     {
         Scenes.Start(0);
         string line;
-        while (!Engine.quit && (line = Console.ReadLine()) != null) Run(line);
+        while (!Engine.quit && (line = Console.ReadLine()) != null)
+        {
+            try { Run(line); }
+            catch (Exception e) when (e is NullReferenceException || e is IndexOutOfRangeException || e is FormatException)
+            {
+                Console.WriteLine($"cannot run '{line}': no such object, or a word is missing");
+            }
+        }
     }
 
     // An object of the running scene, named without its spaces.
