@@ -143,12 +143,16 @@ public class LevelTests
     }
 
     [Fact]
-    public void GameStatesKeepsTheLevelAndBestScores()
+    public void GameStatesKeepsTheLevelScoreAndNeverLowersTheBest()
     {
         Start(1);
         Run("send Interfaz SumaPuntos 4", "wait 0.05");
         Assert.Equal(4, PlayerPrefs.GetInt("PrefsPuntosLevel"));
         Assert.Equal(4, PlayerPrefs.GetInt("PrefsPuntosMax"));
+        Start(1);
+        PlayerPrefs.SetInt("PrefsPuntosMax", 50);
+        Run("send Interfaz SumaPuntos 4", "wait 0.05");
+        Assert.Equal(50, PlayerPrefs.GetInt("PrefsPuntosMax"));
     }
 
     [Fact]

@@ -60,16 +60,6 @@ public class RuleTests
     }
 
     [Fact]
-    public void BestScoreIsNeverLowered()
-    {
-        Start(1);
-        PlayerPrefs.SetInt("PrefsPuntosMax", 50);
-        Run("send Interfaz SumaPuntos 4", "wait 0.05");
-        Assert.Equal(4, PlayerPrefs.GetInt("PrefsPuntosLevel"));
-        Assert.Equal(50, PlayerPrefs.GetInt("PrefsPuntosMax"));
-    }
-
-    [Fact]
     public void SpawnerStopsAtItsCapStartsANewWaveAndNeedsDistance()
     {
         Start(1);
