@@ -156,11 +156,12 @@ public class InterfacePrincipal : MonoBehaviour
 
     public void SumaVidasMenu()
     {
-        // For example, 10 kills with 3 lives leaves 4 lives and restarts the count at 0.
-        if (m_vidasExtras == 10)
+        // For example, 10 kills with 3 lives leaves 4 lives; kills past 10 in the same frame count
+        // toward the next life.
+        if (m_vidasExtras >= 10)
         {
             m_sumaVidas = m_sumaVidas + 1;
-            m_vidasExtras = 0;
+            m_vidasExtras = m_vidasExtras - 10;
             m_audioVida.Play();
             m_animEstrella.SetTrigger("rotarestrella");
             m_vidasPlayer.text = m_sumaVidas.ToString();

@@ -37,6 +37,11 @@ public class RuleTests
         for (int i = 0; i < 9; i++) Run("send Interfaz SumaVidas");
         Run("wait 0.05");
         Assert.Equal("11", Text("Vidas"));
+        Run("send Interfaz SumaVidas", "send Interfaz SumaVidas", "wait 0.05");
+        Assert.Equal("12", Text("Vidas"));
+        for (int i = 0; i < 9; i++) Run("send Interfaz SumaVidas");
+        Run("wait 0.05");
+        Assert.Equal("13", Text("Vidas"));
     }
 
     [Fact]
