@@ -33,11 +33,11 @@ public class SumarPuntuacion : MonoBehaviour {
 	/// </summary>
 	void Update () {
 		m_contpuntos += 5;
-		m_maxpuntos.text = m_contpuntos.ToString();
 		if(m_contpuntos >= m_recuperarpuntos){
 			m_contpuntos = m_recuperarpuntos;
 			StartCoroutine("Pausa");
 		}
+		m_maxpuntos.text = m_contpuntos.ToString();
 	}
 
 	/// <summary>

@@ -116,7 +116,7 @@ public class MenuTests
         Run("wait 0.02");
         Assert.Equal("5", Text("Puntos"));
         Run("wait 0.05");
-        Assert.Equal(12, Get<SumarPuntuacion>("Puntuacion").m_contpuntos);
+        Assert.Equal("12", Text("Puntos"));
         Assert.False(Find("Inicio").activeSelf || Find("Niveles").activeSelf);
         Run("wait 3");
         Assert.True(Find("Inicio").activeSelf && Find("Niveles").activeSelf);
