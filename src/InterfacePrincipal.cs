@@ -136,12 +136,12 @@ public class InterfacePrincipal : MonoBehaviour
     }
     public void RestarVidasMenu()
     {
-        m_vidasPlayer.text = m_sumaVidas.ToString();
         // Lives are held at 0 and never stay negative. GameOver treats 0 as the end.
         if (m_sumaVidas <= 0)
         {
             m_sumaVidas = 0;
         }
+        m_vidasPlayer.text = m_sumaVidas.ToString();
     }
     #endregion
 
@@ -190,13 +190,13 @@ public class InterfacePrincipal : MonoBehaviour
         }
 
         m_sumaTime -= Time.deltaTime;
-        // "f0" rounds to whole seconds, so 59.6 shows as 60.
-        m_sumacrono.text = m_sumaTime.ToString("f0");
 
         if (m_sumaTime <= 0)
         {
             m_sumaTime = 0;
         }
+        // "f0" rounds to whole seconds, so 59.6 shows as 60.
+        m_sumacrono.text = m_sumaTime.ToString("f0");
     }
     #endregion
 

@@ -9,7 +9,7 @@ public class RuleTests
     public void LivesOrTimeAtZeroEndTheRunFiveSecondsLater()
     {
         Start(1);
-        Run("send Interfaz RestarVidas 15", "wait 0.05");
+        Run("send Interfaz RestarVidas 15", "wait 0.02");
         Assert.Equal("0", Text("Vidas"));
         Assert.Equal(0, Hud.m_sumaTime);
         Run("wait 4.9");
@@ -19,6 +19,7 @@ public class RuleTests
         Start(1);
         Hud.m_sumaTime = 1;
         Run("wait 5.9");
+        Assert.Equal("0", Text("Tiempo"));
         Assert.False(Logged("load scene 3"));
         Run("wait 0.2");
         Assert.True(Logged("load scene 3"));
