@@ -85,8 +85,8 @@ public class ArmaDisparos : MonoBehaviour
 
         }
 
-        m_audio.Play();
         m_audio.clip = m_audioShoot;
+        m_audio.Play();
         m_weapon.SetActive(true);
         m_anim.SetBool("Shooting", true);
 

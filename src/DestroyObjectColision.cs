@@ -58,8 +58,8 @@ public class DestroyObjectColision : MonoBehaviour
         if (other.gameObject.tag == "Player")
         {
             m_touchPlayer = true;
-            m_audio.Play();
             m_audio.clip = m_audioDamage;
+            m_audio.Play();
             // m_vidas is 1, so each contact with the player costs one life.
             m_interfaz.GetComponent<InterfacePrincipal>().RestarVidas(m_vidas);
             m_player.GetComponent<PlayerHealt>().AnimDamagePlayerOn();

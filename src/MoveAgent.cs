@@ -141,8 +141,7 @@ public class MoveAgent : MonoBehaviour
             return;
         }
 
-        // Only the world z component is checked, so movement purely along x leaves the splash off.
-        m_speedEnemy = m_agent.velocity.z;
+        m_speedEnemy = m_agent.velocity.magnitude;
         if (m_speedEnemy > 0.01f || m_speedEnemy < -0.01f)
         {
             m_hitWater.SetActive(true);

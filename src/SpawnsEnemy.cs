@@ -68,6 +68,10 @@ public class SpawnsEnemy : MonoBehaviour {
 			}
 		}
 
+		if(m_player == null){
+			return;
+		}
+
 		float m_dis = Vector3.Distance(m_player.transform.position, transform.position);
 
 		// Spawning is allowed only while the player is at least m_disMax from this spawner.

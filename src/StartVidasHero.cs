@@ -25,6 +25,7 @@ public class StartVidasHero : MonoBehaviour {
 	/// </summary>
 	public void OnTriggerEnter (Collider other) {
 		if(other.gameObject.tag == "Player"){
+			GetComponent<Collider>().enabled = false;
 			m_interfaz.GetComponent<InterfacePrincipal>().m_sumaVidas += m_sumavida;
 			m_audio.Play();
 			Destroy(gameObject, 0.7f);
