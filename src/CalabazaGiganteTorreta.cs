@@ -28,8 +28,7 @@ public class CalabazaGiganteTorreta : MonoBehaviour
 
 
         m_player = GameObject.FindGameObjectWithTag("TargetPumpkingBig");
-        Vector3 transform = this.transform.position;
-        m_disPlayer = Vector3.Distance(this.transform.position, m_player.transform.position);;
+        m_disPlayer = Vector3.Distance(this.transform.position, m_player.transform.position);
 
 
         // The turret turns toward the target only within 10 units.

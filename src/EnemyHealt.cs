@@ -98,7 +98,7 @@ public class EnemyHealt : MonoBehaviour
         m_restaVidas = m_restavidas;
         m_maxHealt = m_maxHealt - m_restaVidas;
 
-        GameObject m_damage = Instantiate(m_fxDamage, m_fxTarget.position, Quaternion.identity) as GameObject;
+        Instantiate(m_fxDamage, m_fxTarget.position, Quaternion.identity);
     }
     #endregion
 

@@ -103,7 +103,7 @@ public class SpawnsEnemy : MonoBehaviour {
 
 			if(m_contador >= m_contadorMax){
 				if(m_contEnemmy <= m_maxEnemys){
-					m_clonEnemy = Instantiate(m_enemy,m_target.transform.position,Quaternion.identity) as GameObject;
+					m_clonEnemy = Instantiate(m_enemy,m_target.transform.position,Quaternion.identity);
 					if(m_clonEnemy != null){
 						m_contEnemmy +=1;
 						m_contMaxEnemys = m_contEnemmy;
