@@ -56,7 +56,7 @@ public class LanzarMonedas : MonoBehaviour
     private IEnumerator BotarMonedas()
     {
         yield return new WaitForSeconds(2);
-        if (transform.position.y > 0.3f && transform.position.y > 0.3f)
+        if (transform.position.y > 0.3f)
         {
             Destroy(m_rigidbody);
             transform.position = new Vector3(transform.position.x, 0.3f, transform.position.z);

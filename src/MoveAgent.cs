@@ -142,7 +142,7 @@ public class MoveAgent : MonoBehaviour
         }
 
         m_speedEnemy = m_agent.velocity.magnitude;
-        if (m_speedEnemy > 0.01f || m_speedEnemy < -0.01f)
+        if (m_speedEnemy > 0.01f)
         {
             m_hitWater.SetActive(true);
         }

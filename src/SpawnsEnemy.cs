@@ -63,7 +63,6 @@ public class SpawnsEnemy : MonoBehaviour {
 				m_contador = 0;
 				// The delay returns to 5 seconds, whatever value was set in the Inspector.
 				m_contadorMax = 5;
-				m_maxEnemys = m_maxEnemys;
 				m_tiempo = 0;
 			}
 		}
@@ -127,7 +126,6 @@ public class SpawnsEnemy : MonoBehaviour {
 			m_contMaxEnemys = 0;
 			m_contador = 0;
 			m_contadorMax = 5;
-			m_maxEnemys = m_maxEnemys;
 			m_target.SetActive(false);
 			m_generaEnemigos = false;
 		}
