@@ -35,18 +35,17 @@ public class WallDetection : MonoBehaviour {
 	/// (0,6,-1).
 	/// </summary>
 	public void DetectionEdificiosON(){
-		bool m_ray = true;
 		RaycastHit m_hit;
 		Vector3 m_forward = transform.TransformDirection(Vector3.forward);
 		if(Physics.Raycast(transform.position, m_forward, out m_hit,m_distanciaRay,m_layer)){
 			m_ray1 = true;
 			m_ray2 = false;
-			GameObject m_enemy = m_hit.transform.gameObject;
+			GameObject m_objTocado = m_hit.transform.gameObject;
 			Debug.Log(m_hit.transform.gameObject.tag);
-			if (m_enemy == null){
+			if (m_objTocado == null){
 				return;
 			}else{
-				if(m_enemy.tag == "edificios" & m_ray1 == m_ray){
+				if(m_objTocado.tag == "edificios" & m_ray1){
 					m_myJoystick.followOffset = new Vector3(0,6,-1);
 				}
 			}
@@ -58,18 +57,17 @@ public class WallDetection : MonoBehaviour {
 	/// the offset is left unchanged.
 	/// </summary>
 	public void DetectionEdificiosOff(){
-		bool m_ray = true;
 		RaycastHit m_hit;
 		Vector3 m_forward = transform.TransformDirection(Vector3.forward);
 		if(Physics.Raycast(transform.position, m_forward, out m_hit,m_distanciaRay,m_layerIgnorarRay)){
 			m_ray1 = false;
 			m_ray2 = true;
-			GameObject m_enemy = m_hit.transform.gameObject;
+			GameObject m_objTocado = m_hit.transform.gameObject;
 			Debug.Log(m_hit.transform.gameObject.tag);
-			if (m_enemy == null){
+			if (m_objTocado == null){
 				return;
 			}else{
-				if(m_enemy.tag != "edificios" & m_ray2 == m_ray){
+				if(m_objTocado.tag != "edificios" & m_ray2){
 					m_myJoystick.followOffset = new Vector3(0,6,-8);
 				}
 			}
